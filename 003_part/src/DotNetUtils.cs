@@ -185,6 +185,16 @@ internal class DotNetUtils
         internal int* m_hHtmlToPdf;
     }
 
+    // The native constructor: a PdfConverter behind a GC handle, kept in a new native int that
+    // m_hHtmlToPdf points at. FreeConverterHandle is its counterpart.
+    internal static unsafe BelretecHtmlToPdfUtils* ConstructHtmlToPdfUtils(BelretecHtmlToPdfUtils* utils)
+    {
+        int* handle = (int*)Module1.@new(4u);
+        *handle = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new PdfConverter()));
+        utils->m_hHtmlToPdf = handle;
+        return utils;
+    }
+
     internal static unsafe BelretecHtmlToPdfUtils* Assign(BelretecHtmlToPdfUtils* utils, BelretecHtmlToPdfUtils* other)
     {
         utils->m_hHtmlToPdf = other->m_hHtmlToPdf;
