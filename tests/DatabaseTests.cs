@@ -109,6 +109,17 @@ public unsafe class DatabaseTests
 			Assert.Equal(1, Module1.Update(adapterImp, (boost.DataSetPtr*)dataSetPointer));
 
 			using (var check = new SqliteCommand("SELECT name FROM p WHERE id = 2", connection)) Assert.Equal("changed", check.ExecuteScalar());
+
+			// A page of one record from the second on, into the tables of a vector.
+			var table = new DataTable();
+			boost.DataTableImpPtr* tablePointer = Module1.MakeDataTableImpPtr(Native.New<boost.DataTableImpPtr>(8), table);
+			std.DataTablePtrVector* tables = Module1.ConstructDataTablePtrVector(Native.New<std.DataTablePtrVector>(16));
+			Module1.PushBackDataTablePtr(tables, (boost.DataTablePtr*)tablePointer);
+			Module1.DestroyDataTableImpPtr(tablePointer);
+			int start = 1, max = 1;
+			Assert.Equal(1, Module1.Fill(adapterImp, &start, &max, tables));
+			Assert.Equal("changed", table.Rows[0]["name"]);
+			Module1.DestroyDataTablePtrVector(tables);
 		}
 	}
 

@@ -14,7 +14,8 @@ internal partial class Module1
 	{
 		// Four CStrings, read only by the constructors, which copy them: message, type name, source
 		// and stack trace.
-		ATL.CString* strings = stackalloc ATL.CString[4];
+		int* words = stackalloc int[4];
+		ATL.CString* strings = (ATL.CString*)words;
 		ConstructString(strings, ex.Message);
 		ConstructString((ATL.CString*)((nint)strings + 4), ex.GetType().FullName);
 		ConstructString((ATL.CString*)((nint)strings + 8), ex.Source);
