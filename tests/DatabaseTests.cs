@@ -48,7 +48,7 @@ public unsafe class DatabaseTests
 			Guid guid = Guid.NewGuid();
 			double date = new DateTime(2024, 2, 29, 13, 30, 0).ToOADate(), real = 2.5;
 			int number = 42;
-			byte[] bytes = { 1, 2, 3 };
+			byte[] bytes = { 1, 2, 3 }, source = { 0, 0, 1, 2, 3 };
 			Module1.AddParameter(parameters, Parameter(command, "@s", out p));
 			Module1.SetStringValue(p, Native.String("text"));
 			Module1.AddParameter(parameters, Parameter(command, "@i", out p));
@@ -62,7 +62,7 @@ public unsafe class DatabaseTests
 			Module1.AddParameter(parameters, Parameter(command, "@g", out p));
 			Module1.SetGuidValue(p, Native.Guid(guid));
 			Module1.AddParameter(parameters, Parameter(command, "@b", out p));
-			fixed (byte* source = bytes) Module1.SetBytesValue(p, source, 0, 3);
+			fixed (byte* from = source) Module1.SetBytesValue(p, from, 2, 3);
 			byte* copy = stackalloc byte[4];
 			Assert.Equal(3L, Module1.GetBytesValue(p, 0L, null, 0, 0));
 			Assert.Equal(2L, Module1.GetBytesValue(p, 1L, copy, 1, 4));

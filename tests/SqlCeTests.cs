@@ -101,6 +101,11 @@ public unsafe class SqlCeTests
 		Assert.Equal(small, Module1.SqlCeGetInt16Value(ce));
 		Module1.SqlCeSetDecimalValue(ce, Native.Decimal(7.25m));
 		Assert.Equal(7.25m, parameter.Value);
+		int precision = 10, scale = 2;
+		Module1.SqlCeSetPrecision(viewOfCe, &precision);
+		Module1.SqlCeSetScale(viewOfCe, &scale);
+		Assert.Equal(10, Module1.SqlCeGetPrecision(viewOfCe));
+		Assert.Equal(2, Module1.GetScale((BelretecDbParameterImp*)viewOfCe));
 
 		// Another provider's parameter has no SqlDbType.
 		var other = Native.Imp<BelretecDbParameterImp>(Module1.MakeDbParameterImpPtr(Native.New<boost.DbParameterImpPtr>(8), new SqliteParameter()));

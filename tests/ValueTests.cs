@@ -22,8 +22,8 @@ public unsafe class ValueTests
 		Module1.MgdObjectSetGuid(value, Native.Guid(guid));
 		Assert.Equal(guid, Module1.ToObject(pointer));
 
-		byte[] bytes = { 9, 8, 7, 6 };
-		fixed (byte* source = bytes) Module1.MgdObjectSetBytes(value, source, 0, 4);
+		byte[] bytes = { 0, 9, 8, 7, 6 };
+		fixed (byte* source = bytes) Module1.MgdObjectSetBytes(value, source, 1, 4);
 		byte* buffer = stackalloc byte[4];
 		Assert.Equal(4L, Module1.MgdObjectGetBytes(value, 0L, null, 0, 0));
 		Assert.Equal(2L, Module1.MgdObjectGetBytes(value, 2L, buffer, 0, 3));

@@ -4083,10 +4083,11 @@ internal partial class Module1
 	{
 		try
 		{
-			// The new array is exactly length bytes, and Marshal.Copy then fills it from source.
+			// The new array is exactly length bytes, and Marshal.Copy then fills it from source, startIndex
+			// bytes in.
 			GetDbParameter((DbParameterHandle*)self).Value = new byte[length];
 			IntPtr sourcePointer = (IntPtr)(void*)source;
-			Marshal.Copy(sourcePointer, (byte[])GetDbParameter((DbParameterHandle*)self).Value, startIndex, length);
+			Marshal.Copy(sourcePointer + startIndex, (byte[])GetDbParameter((DbParameterHandle*)self).Value, 0, length);
 		}
 		catch (Exception ex)
 		{
@@ -4192,7 +4193,7 @@ internal partial class Module1
 		{
 			GetDbParameter((DbParameterHandle*)self).Value = new byte[length];
 			IntPtr sourcePointer = (IntPtr)(void*)source;
-			Marshal.Copy(sourcePointer, (byte[])GetDbParameter((DbParameterHandle*)self).Value, startIndex, length);
+			Marshal.Copy(sourcePointer + startIndex, (byte[])GetDbParameter((DbParameterHandle*)self).Value, 0, length);
 		}
 		catch (Exception ex)
 		{
@@ -4672,7 +4673,7 @@ internal partial class Module1
 			// array is fetched back through the same handle.
 			SetMgdObjectValue(handle, new byte[length]);
 			IntPtr sourcePointer = (IntPtr)(void*)source;
-			Marshal.Copy(sourcePointer, (byte[])GetMgdObjectValue(handle), startIndex, length);
+			Marshal.Copy(sourcePointer + startIndex, (byte[])GetMgdObjectValue(handle), 0, length);
 		}
 		catch (Exception ex)
 		{
@@ -5576,7 +5577,7 @@ internal partial class Module1
 		{
 			GetSqlCeParameter((SqlCeParameterHandle*)self).Value = new byte[length];
 			IntPtr sourcePointer = (IntPtr)(void*)source;
-			Marshal.Copy(sourcePointer, (byte[])GetSqlCeParameter((SqlCeParameterHandle*)self).Value, startIndex, length);
+			Marshal.Copy(sourcePointer + startIndex, (byte[])GetSqlCeParameter((SqlCeParameterHandle*)self).Value, 0, length);
 		}
 		catch (Exception ex)
 		{

@@ -153,8 +153,9 @@ namespace System.Data.SqlServerCe
 		}
 	}
 
-	// A DbParameter whose SqlDbType and DbType follow each other.
-	public sealed class SqlCeParameter : DbParameter
+	// A DbParameter whose SqlDbType and DbType follow each other. It keeps its precision and scale,
+	// also where they are reached through IDbDataParameter.
+	public sealed class SqlCeParameter : DbParameter, IDbDataParameter
 	{
 		static readonly KeyValuePair<SqlDbType, DbType>[] Types =
 		{
@@ -188,6 +189,10 @@ namespace System.Data.SqlServerCe
 		public override bool SourceColumnNullMapping { get; set; }
 		public override DataRowVersion SourceVersion { get; set; } = DataRowVersion.Current;
 		public override object Value { get; set; }
+		public override byte Precision { get; set; }
+		public override byte Scale { get; set; }
+		byte IDbDataParameter.Precision { get => Precision; set => Precision = value; }
+		byte IDbDataParameter.Scale { get => Scale; set => Scale = value; }
 
 		public override void ResetDbType() => sqlDbType = SqlDbType.NVarChar;
 
