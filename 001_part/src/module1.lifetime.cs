@@ -1,5 +1,3 @@
-using System;
-
 internal partial class Module1
 {
 	/// <summary>

@@ -22,15 +22,23 @@ internal partial class Module1
 	/// </summary>
 	private static unsafe int AllocateSharedObject(SharedCountType type, uint size, boost.detail.shared_count* owner)
 	{
-		int block = (int)@new(20u + size);
-		*(int*)block = (int)type;
-		*(int*)(block + 4) = 1;
-		*(int*)(block + 8) = 1;
-		// @12 the owned pointer: make_shared's block owns through its deleter instead.
-		*(int*)(block + 12) = 0;
+		// @12 the owned pointer stays 0: make_shared's block owns through its deleter instead.
+		int block = ConstructSharedCount((int)@new(20u + size), type, 0);
 		*(int*)(block + 16) = 0;
 		*(int*)owner = block;
 		return block + 20;
+	}
+
+	/// <summary>
+	/// A control block's header: @0 its type, @4 one use, @8 one weak count, @12 the owned pointer.
+	/// </summary>
+	private static unsafe int ConstructSharedCount(int block, SharedCountType type, int pointer)
+	{
+		*(int*)block = (int)type;
+		*(int*)(block + 4) = 1;
+		*(int*)(block + 8) = 1;
+		*(int*)(block + 12) = pointer;
+		return block;
 	}
 
 	/// <summary>
@@ -65,13 +73,8 @@ internal partial class Module1
 	private static unsafe void* MakeOwnedImp(SharedCountType type, void* self, object target)
 	{
 		int imp = ConstructImp((int)@new(20u), 20u, target);
-		int block = (int)@new(16u);
-		*(int*)block = (int)type;
-		*(int*)(block + 4) = 1;
-		*(int*)(block + 8) = 1;
-		*(int*)(block + 12) = imp;
 		*(int*)self = imp;
-		*(int*)((nint)self + 4) = block;
+		*(int*)((nint)self + 4) = ConstructSharedCount((int)@new(16u), type, imp);
 		return self;
 	}
 
