@@ -66,6 +66,40 @@ public unsafe class DataSetTests
 		Module1.DestroyDataRowImpPtr(pointer);
 	}
 
+	// A VARIANT as the native program writes it: vt at +0, the value at +8.
+	static _variant_t* Variant(ushort type, long value)
+	{
+		_variant_t* v = Native.New<_variant_t>(16);
+		*(ushort*)v = type;
+		*(long*)((byte*)v + 8) = value;
+		return v;
+	}
+
+	[Fact]
+	public void DateNullDecimalAndCurrencyVariantsLandAsManagedValues()
+	{
+		var table = new DataTable("T");
+		table.Columns.Add("Born", typeof(DateTime));
+		table.Columns.Add("Rate", typeof(double));
+		table.Columns.Add("Total", typeof(decimal));
+		table.Columns.Add("Price", typeof(decimal));
+		DataRow row = table.Rows.Add(new DateTime(2000, 1, 1), 1.5, 1m, 1m);
+		BelretecDataRowImp* imp = Native.Imp<BelretecDataRowImp>(Module1.MakeDataRowImpPtr(Native.New<boost.DataRowImpPtr>(8), row));
+		Module1.SetItem(imp, Native.String("Born"), Variant(7, BitConverter.DoubleToInt64Bits(32950.0)));
+		Assert.Equal(new DateTime(1990, 3, 18), row["Born"]);
+
+		_variant_t* total = (_variant_t*)Native.Decimal(-1.50m);
+		*(ushort*)total = 14;
+		std.VariantVector* values = Native.New<std.VariantVector>(16);
+		Module1.PushBackVariant(values, Variant(7, BitConverter.DoubleToInt64Bits(32950.5)));
+		Module1.PushBackVariant(values, Variant(1, 0));
+		Module1.PushBackVariant(values, total);
+		Module1.PushBackVariant(values, Variant(6, decimal.ToOACurrency(12.34m)));
+		Module1.SetItemArray(imp, values);
+		Assert.Equal(new object[] { new DateTime(1990, 3, 18, 12, 0, 0), DBNull.Value, -1.50m, 12.34m }, row.ItemArray);
+		Module1.DestroyVariantVector(values);
+	}
+
 	[Fact]
 	public void TablesAndRowsMergeThroughTheirPointers()
 	{

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlServerCe;
@@ -65,6 +66,8 @@ public unsafe class SqlCeTests
 		Assert.Equal(3, Rows(compacted));
 		Module1.Shrink(engine);
 		Module1.Compact(engine);
+		Module1.Compact(engine, Native.String(""));
+		Assert.Equal(3, Rows(file));
 		var option = RepairOption.RecoverAllOrFail;
 		Module1.Repair(engine, (BelretecSystem.Data.SqlServerCe.RepairOption*)&option);
 		Module1.Repair(engine, Native.String("Data Source=" + repaired), (BelretecSystem.Data.SqlServerCe.RepairOption*)&option);
@@ -73,6 +76,34 @@ public unsafe class SqlCeTests
 		Assert.Equal(3, Rows(file));
 		Assert.Equal(3, Rows(repaired));
 		Assert.Equal(25114, Native.Catch(() => Module1.Upgrade(engine, Native.String("Data Source=" + repaired)), sqlCe: true).NativeError);
+
+		// A table whose root page is overwritten: RecoverAllOrFail fails and makes nothing; another
+		// option keeps what can be read.
+		long root, pageSize;
+		using (var connection = new SqliteConnection("Data Source=" + file))
+		using (var command = new SqliteCommand("CREATE TABLE lost (v INTEGER); INSERT INTO lost VALUES (1); SELECT rootpage FROM sqlite_master WHERE name = 'lost'", connection))
+		{
+			connection.Open();
+			root = Convert.ToInt64(command.ExecuteScalar());
+			command.CommandText = "PRAGMA page_size";
+			pageSize = Convert.ToInt64(command.ExecuteScalar());
+		}
+		using (var stream = new FileStream(file, FileMode.Open))
+		{
+			stream.Position = (root - 1) * pageSize;
+			stream.Write(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF }, 0, 8);
+		}
+		byte[] before = File.ReadAllBytes(file);
+		string failed = Native.TempFile(".sdf"), kept = Native.TempFile(".sdf");
+		var allOrFail = (BelretecSystem.Data.SqlServerCe.RepairOption*)Native.New<int>(4);
+		*(RepairOption*)allOrFail = RepairOption.RecoverAllOrFail;
+		var error = Native.Catch(() => Module1.Repair(engine, Native.String("Data Source=" + failed), allOrFail), sqlCe: true);
+		Assert.Equal((int)SQLiteErrorCode.Corrupt, error.NativeError);
+		Assert.False(File.Exists(failed));
+		Assert.Equal(before, File.ReadAllBytes(file));
+		option = RepairOption.RecoverAllPossibleRows;
+		Module1.Repair(engine, Native.String("Data Source=" + kept), (BelretecSystem.Data.SqlServerCe.RepairOption*)&option);
+		Assert.Equal(3, Rows(kept));
 	}
 
 	[Fact]

@@ -5051,6 +5051,24 @@ internal partial class Module1
 	{
 		IntPtr pointer = new IntPtr((void*)vt);
 		// The variant is read in place, and the caller keeps ownership of the native variant.
+		// Mono gives null for VT_NULL, VT_CY, VT_DATE, VT_DECIMAL, VT_INT and VT_UINT, so these are
+		// converted here as .NET Framework does. vt sits at +0 and the value at +8; a DECIMAL fills
+		// the whole variant.
+		switch (*(ushort*)vt)
+		{
+			case 1:
+				return DBNull.Value;
+			case 6:
+				return decimal.FromOACurrency(*(long*)((nint)vt + 8));
+			case 7:
+				return DateTime.FromOADate(*(double*)((nint)vt + 8));
+			case 14:
+				return DECIMAL2Decimal((tagDEC*)vt);
+			case 22:
+				return *(int*)((nint)vt + 8);
+			case 23:
+				return *(uint*)((nint)vt + 8);
+		}
 		return Marshal.GetObjectForNativeVariant(pointer);
 	}
 

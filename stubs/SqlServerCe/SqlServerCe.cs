@@ -55,10 +55,11 @@ namespace System.Data.SqlServerCe
 
 		public void Shrink() => Run(DataSource(LocalConnectionString), true, connection => Execute(connection, "VACUUM"));
 
-		// Without a connection string the database is compacted in place; with one, into its Data Source.
+		// Without a connection string, or with an empty one, the database is compacted in place; with
+		// one, into its Data Source.
 		public void Compact(string connectionString)
 		{
-			if (connectionString == null)
+			if (string.IsNullOrEmpty(connectionString))
 			{
 				Shrink();
 				return;
@@ -67,17 +68,19 @@ namespace System.Data.SqlServerCe
 			Run(DataSource(LocalConnectionString), true, connection => Execute(connection, "VACUUM INTO @file", target));
 		}
 
-		public void Repair(string connectionString, RepairOption option) => Rewrite(connectionString);
+		public void Repair(string connectionString, RepairOption option) => Rewrite(connectionString, option == RepairOption.RecoverAllOrFail);
 
-		public void Upgrade(string connectionString) => Rewrite(connectionString);
+		public void Upgrade(string connectionString) => Rewrite(connectionString, false);
 
 		public void Dispose()
 		{
 		}
 
 		// Copies the schema and every row that can still be read into a new database in the current
-		// format: the Data Source of connectionString, or, without one, the database itself.
-		void Rewrite(string connectionString)
+		// format: the Data Source of connectionString, or, without one, the database itself. With
+		// allOrFail, a table whose rows cannot all be read fails the rewrite: the new file is deleted
+		// and the source stays as it was.
+		void Rewrite(string connectionString, bool allOrFail)
 		{
 			string source = DataSource(LocalConnectionString);
 			if (!File.Exists(source)) throw new SqlCeException("The database file cannot be found: " + source, (int)SQLiteErrorCode.CantOpen);
@@ -100,14 +103,14 @@ namespace System.Data.SqlServerCe
 					{
 						if (item[0] == "table") Execute(connection, "INSERT INTO main." + name + " SELECT * FROM source." + name);
 					}
-					catch (SqliteException)
+					catch (SqliteException) when (!allOrFail)
 					{
 						// A table whose rows cannot be read stays empty in the new database.
 					}
 				}
 				Execute(connection, "DETACH DATABASE source");
 				return 0;
-			});
+			}, allOrFail);
 			if (connectionString != null) return;
 			File.Copy(target, source, true);
 			File.Delete(target);
@@ -127,7 +130,7 @@ namespace System.Data.SqlServerCe
 			return target;
 		}
 
-		static T Run<T>(string file, bool mustExist, Func<SqliteConnection, T> work)
+		static T Run<T>(string file, bool mustExist, Func<SqliteConnection, T> work, bool deleteOnError = false)
 		{
 			try
 			{
@@ -139,6 +142,7 @@ namespace System.Data.SqlServerCe
 			}
 			catch (SqliteException ex)
 			{
+				if (deleteOnError) File.Delete(file);
 				throw new SqlCeException(ex.Message, (int)ex.ErrorCode);
 			}
 		}
