@@ -94,5 +94,11 @@ public unsafe class ResourceTests
 		Assert.True(Module1.LoadStringFromResourceId(text, (void*)1));
 		Assert.Equal("kept", Native.Text(text));
 		Native.Free(text);
+
+		// Constructed from a resource ID, the string loads that resource (none here) and does not
+		// read the ID as text.
+		text = Module1.ConstructString(Native.New<ATL.CString>(4), (char*)1);
+		Assert.Equal("", Native.Text(text));
+		Native.Free(text);
 	}
 }

@@ -256,13 +256,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The source length is measured by StringLength, so a null pszSrc assigns an empty string.
+	/// A pszSrc whose upper 16 bits are zero is a string resource ID and loads that string.
+	/// Otherwise the source length is measured by StringLength, so a null pszSrc assigns an empty
+	/// string.
 	/// </summary>
 	internal static unsafe ATL.CString* ConstructString(ATL.CString* self, char* pszSrc)
 	{
 		// ATL attaches the nil string first, so the assignment starts from an empty string.
 		*(int*)self = (int)((nint)GetNilString() + 16);
-		AssignString((ATL.CSimpleString*)self, pszSrc);
+		if (!LoadStringFromResourceId(self, pszSrc)) AssignString((ATL.CSimpleString*)self, pszSrc);
 		return self;
 	}
 

@@ -273,7 +273,7 @@ internal class DotNetUtils
         converter.PdfFooterOptions.PageNumberTextFontSize = 10f;
         converter.PdfFooterOptions.PageNumberYLocation = 15f;
         converter.PdfFooterOptions.ShowPageNumber = true;
-        converter.PdfHeaderOptions.ShowOnFirstPage = true;
+        converter.PdfFooterOptions.ShowOnFirstPage = true;
         converter.PdfFooterOptions.ShowOnEvenPages = true;
         converter.PdfFooterOptions.ShowOnOddPages = true;
         return true;

@@ -80,6 +80,7 @@ namespace ExpertPdf.HtmlToPdf
 		public float PageNumberTextFontSize { get; set; }
 		public float PageNumberYLocation { get; set; }
 		public bool ShowPageNumber { get; set; }
+		public bool ShowOnFirstPage { get; set; }
 		public bool ShowOnEvenPages { get; set; }
 		public bool ShowOnOddPages { get; set; }
 	}
