@@ -15,23 +15,18 @@ internal class DotNetUtils
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InvokeMethod(char* assemblyFullName, char* funcName)
     {
-        MemberInfo[] array = null;
-        MemberInfo memberInfo = null;
-        MethodInfo methodInfo = null;
-        string text = new string(assemblyFullName);
-        string text2 = new string(funcName);
+        string assemblyPath = new string(assemblyFullName);
+        string methodName = new string(funcName);
         bool result = false;
         try
         {
-            Type[] exportedTypes = Assembly.LoadFrom(text).GetExportedTypes();
-            for (int num = 0; num < exportedTypes.Length; num++)
+            Type[] exportedTypes = Assembly.LoadFrom(assemblyPath).GetExportedTypes();
+            for (int i = 0; i < exportedTypes.Length; i++)
             {
-                array = exportedTypes[num].FindMembers(MemberTypes.Method, BindingFlags.Static | BindingFlags.Public, Type.FilterName, text2);
-                for (int num2 = 0; num2 < array.Length; num2++)
+                MemberInfo[] methods = exportedTypes[i].FindMembers(MemberTypes.Method, BindingFlags.Static | BindingFlags.Public, Type.FilterName, methodName);
+                for (int j = 0; j < methods.Length; j++)
                 {
-                    memberInfo = array[num2];
-                    methodInfo = (memberInfo as MethodInfo);
-                    methodInfo.Invoke(null, null);
+                    ((MethodInfo)methods[j]).Invoke(null, null);
                     result = true;
                 }
             }
@@ -46,17 +41,15 @@ internal class DotNetUtils
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasMethod(char* assemblyFullName, char* funcName)
     {
-        MemberInfo[] array = null;
-        string text = new string(assemblyFullName);
-        string text2 = new string(funcName);
+        string assemblyPath = new string(assemblyFullName);
+        string methodName = new string(funcName);
         bool result = false;
         try
         {
-            Type[] exportedTypes = Assembly.LoadFrom(text).GetExportedTypes();
-            for (int num = 0; num < exportedTypes.Length; num++)
+            Type[] exportedTypes = Assembly.LoadFrom(assemblyPath).GetExportedTypes();
+            for (int i = 0; i < exportedTypes.Length; i++)
             {
-                array = exportedTypes[num].FindMembers(MemberTypes.Method, BindingFlags.Static | BindingFlags.Public, Type.FilterName, text2);
-                if (array.Length > 0)
+                if (exportedTypes[i].FindMembers(MemberTypes.Method, BindingFlags.Static | BindingFlags.Public, Type.FilterName, methodName).Length > 0)
                 {
                     result = true;
                     break;
@@ -73,26 +66,18 @@ internal class DotNetUtils
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InvokeMethod(char* assemblyFullName, char* className, char* funcName)
     {
-        MemberInfo[] array = null;
-        MemberInfo[] array2 = null;
-        MemberInfo memberInfo = null;
-        MethodInfo methodInfo = null;
-        object obj = null;
-        string text = new string(assemblyFullName);
-        string text2 = new string(className);
-        string text3 = new string(funcName);
+        string assemblyPath = new string(assemblyFullName);
+        string typeName = new string(className);
+        string methodName = new string(funcName);
         bool result = false;
         try
         {
-            Type type = Assembly.LoadFrom(text).GetType(text2, true, true);
-            array = type.FindMembers(MemberTypes.Method, BindingFlags.Instance | BindingFlags.Public, Type.FilterName, text3);
-            obj = Activator.CreateInstance(type);
-            array2 = array;
-            foreach (MemberInfo memberInfo2 in array2)
+            Type type = Assembly.LoadFrom(assemblyPath).GetType(typeName, true, true);
+            MemberInfo[] methods = type.FindMembers(MemberTypes.Method, BindingFlags.Instance | BindingFlags.Public, Type.FilterName, methodName);
+            object instance = Activator.CreateInstance(type);
+            foreach (MemberInfo method in methods)
             {
-                memberInfo = memberInfo2;
-                methodInfo = (memberInfo as MethodInfo);
-                methodInfo.Invoke(obj, null);
+                ((MethodInfo)method).Invoke(instance, null);
                 result = true;
             }
         }
@@ -106,15 +91,13 @@ internal class DotNetUtils
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasMethod(char* assemblyFullName, char* className, char* funcName)
     {
-        MemberInfo[] array = null;
-        string text = new string(assemblyFullName);
-        string text2 = new string(className);
-        string text3 = new string(funcName);
+        string assemblyPath = new string(assemblyFullName);
+        string typeName = new string(className);
+        string methodName = new string(funcName);
         bool result;
         try
         {
-            array = (Assembly.LoadFrom(text).GetType(text2).FindMembers(MemberTypes.Method, BindingFlags.Instance | BindingFlags.Public, Type.FilterName, text3));
-            result = (array.Length > 0);
+            result = Assembly.LoadFrom(assemblyPath).GetType(typeName).FindMembers(MemberTypes.Method, BindingFlags.Instance | BindingFlags.Public, Type.FilterName, methodName).Length > 0;
         }
         catch (Exception)
         {
@@ -143,23 +126,18 @@ internal class DotNetUtils
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool TransformXml(char* sXsl, char* sXml, char* sOutput)
     {
-        XslCompiledTransform xslCompiledTransform = null;
-        XPathNavigator navigator = null;
-        XmlWriter xmlWriter = null;
-        XsltSettings settings = null;
-        XmlReaderSettings readerSettings = null;
-        string stylesheetUri = Marshal.PtrToStringUni((IntPtr)((void*)sXsl));
-        string uri = Marshal.PtrToStringUni((IntPtr)((void*)sXml));
-        string outputFileName = Marshal.PtrToStringUni((IntPtr)((void*)sOutput));
+        string stylesheetUri = Marshal.PtrToStringUni((IntPtr)sXsl);
+        string uri = Marshal.PtrToStringUni((IntPtr)sXml);
+        string outputFileName = Marshal.PtrToStringUni((IntPtr)sOutput);
         bool result = false;
         try
         {
-            xslCompiledTransform = new XslCompiledTransform();
-            settings = new XsltSettings(false, true);
-            xslCompiledTransform.Load(stylesheetUri, settings, new XmlUrlResolver());
-            using (xmlWriter = XmlWriter.Create(outputFileName))
+            XslCompiledTransform xslCompiledTransform = new XslCompiledTransform();
+            xslCompiledTransform.Load(stylesheetUri, new XsltSettings(false, true), new XmlUrlResolver());
+            using (XmlWriter xmlWriter = XmlWriter.Create(outputFileName))
             {
-                readerSettings = new XmlReaderSettings();
+                XPathNavigator navigator;
+                XmlReaderSettings readerSettings = new XmlReaderSettings();
                 readerSettings.DtdProcessing = DtdProcessing.Parse;
                 readerSettings.XmlResolver = null;
                 using (XmlReader xmlReader = XmlReader.Create(uri, readerSettings))
@@ -236,39 +214,32 @@ internal class DotNetUtils
         converter.PdfHeaderOptions.ShowOnFirstPage = true;
         converter.PdfHeaderOptions.ShowOnOddPages = true;
         converter.PdfHeaderOptions.ShowOnEvenPages = true;
-        Color headerBackColor = Color.FromKnownColor(KnownColor.White);
-        converter.PdfHeaderOptions.HeaderBackColor = headerBackColor;
+        converter.PdfHeaderOptions.HeaderBackColor = Color.FromKnownColor(KnownColor.White);
         converter.PdfHeaderOptions.HeaderHeight = 50f;
         converter.PdfHeaderOptions.HeaderText = "Title";
         converter.PdfHeaderOptions.HeaderTextAlign = HorizontalTextAlign.Center;
-        Color headerTextColor = Color.FromKnownColor(KnownColor.Black);
-        converter.PdfHeaderOptions.HeaderTextColor = headerTextColor;
+        converter.PdfHeaderOptions.HeaderTextColor = Color.FromKnownColor(KnownColor.Black);
         converter.PdfHeaderOptions.HeaderTextFontSize = 18f;
         converter.PdfHeaderOptions.HeaderTextFontName = "Times New Roman";
         converter.PdfHeaderOptions.HeaderTextFontStyle = FontStyle.Bold | FontStyle.Italic | FontStyle.Underline;
         converter.PdfHeaderOptions.HeaderTextYLocation = 5f;
         converter.PdfHeaderOptions.HeaderSubtitleText = "Subtitle";
-        Color headerSubtitleTextColor = Color.FromKnownColor(KnownColor.Black);
-        converter.PdfHeaderOptions.HeaderSubtitleTextColor = headerSubtitleTextColor;
+        converter.PdfHeaderOptions.HeaderSubtitleTextColor = Color.FromKnownColor(KnownColor.Black);
         converter.PdfHeaderOptions.HeaderSubtitleTextFontSize = 12f;
         converter.PdfHeaderOptions.HeaderTitleSubtitleYSpacing = 25f;
-        PointF headerImageLocation = new PointF(0f, 0f);
-        converter.PdfHeaderOptions.HeaderImageLocation = headerImageLocation;
+        converter.PdfHeaderOptions.HeaderImageLocation = new PointF(0f, 0f);
         converter.PdfHeaderOptions.DrawHeaderLine = true;
         converter.PdfFooterOptions.FooterText = "Footer";
-        Color footerBackColor = Color.FromKnownColor(KnownColor.White);
-        converter.PdfFooterOptions.FooterBackColor = footerBackColor;
+        converter.PdfFooterOptions.FooterBackColor = Color.FromKnownColor(KnownColor.White);
         converter.PdfFooterOptions.FooterHeight = 40f;
-        Color footerTextColor = Color.FromKnownColor(KnownColor.Black);
-        converter.PdfFooterOptions.FooterTextColor = footerTextColor;
+        converter.PdfFooterOptions.FooterTextColor = Color.FromKnownColor(KnownColor.Black);
         converter.PdfFooterOptions.FooterTextFontName = "Times New Roman";
         converter.PdfFooterOptions.FooterTextFontSize = 8f;
         converter.PdfFooterOptions.FooterTextWidth = -1f;
         converter.PdfFooterOptions.FooterTextYLocation = 8f;
         converter.PdfFooterOptions.DrawFooterLine = true;
         converter.PdfFooterOptions.PageNumberText = "Page";
-        Color pageNumberTextColor = Color.FromKnownColor(KnownColor.Black);
-        converter.PdfFooterOptions.PageNumberTextColor = pageNumberTextColor;
+        converter.PdfFooterOptions.PageNumberTextColor = Color.FromKnownColor(KnownColor.Black);
         converter.PdfFooterOptions.PageNumberTextFontName = "Times New Roman";
         converter.PdfFooterOptions.PageNumberTextFontSize = 10f;
         converter.PdfFooterOptions.PageNumberYLocation = 15f;
@@ -284,27 +255,23 @@ internal class DotNetUtils
         int* handle = utils->m_hHtmlToPdf;
         if (handle != null)
         {
-            string p = new string(fileFrom);
-            string p2 = new string(fileTo);
-            GetConverter(handle).SavePdfFromUrlToFile(p, p2);
+            string url = new string(fileFrom);
+            string pdfFile = new string(fileTo);
+            GetConverter(handle).SavePdfFromUrlToFile(url, pdfFile);
         }
     }
 
     [SecuritySafeCritical]
     internal unsafe static PdfConverter GetConverter(int* handle)
     {
-        IntPtr value = new IntPtr(*handle);
-        GCHandle gchandle = GCHandle.FromIntPtr(value);
-        return (PdfConverter)gchandle.Target;
+        return (PdfConverter)GCHandle.FromIntPtr(new IntPtr(*handle)).Target;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
     internal unsafe static void FreeConverterHandle(int* handle)
     {
-        IntPtr value = new IntPtr(*handle);
-        GCHandle gchandle = GCHandle.FromIntPtr(value);
-        gchandle.Free();
+        GCHandle.FromIntPtr(new IntPtr(*handle)).Free();
         *handle = 0;
     }
 }
