@@ -41,37 +41,37 @@ internal partial class Module1
 	internal static extern unsafe int InterlockedDecrement(int* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe BelretecMgdException* ConstructMgdException(BelretecMgdException* p0, ATL.CString* p1, ATL.CString* p2, ATL.CString* p3, ATL.CString* p4, int* p5)
+	internal static unsafe BelretecMgdException* ConstructMgdException(BelretecMgdException* self, ATL.CString* message, ATL.CString* typeName, ATL.CString* source, ATL.CString* stackTrace, int* hresult)
 	{
 		// @0 the message, @4 the type name, @8 the source, @12 the stack trace (CString copies), @16
 		// the HRESULT.
-		CopyString((ATL.CString*)p0, p1);
-		CopyString((ATL.CString*)((nint)p0 + 4), p2);
-		CopyString((ATL.CString*)((nint)p0 + 8), p3);
-		CopyString((ATL.CString*)((nint)p0 + 12), p4);
-		*(int*)((nint)p0 + 16) = *p5;
-		return p0;
+		CopyString((ATL.CString*)self, message);
+		CopyString((ATL.CString*)((nint)self + 4), typeName);
+		CopyString((ATL.CString*)((nint)self + 8), source);
+		CopyString((ATL.CString*)((nint)self + 12), stackTrace);
+		*(int*)((nint)self + 16) = *hresult;
+		return self;
 	}
 
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe void DestroyMgdException(BelretecMgdException* p0)
+	internal static unsafe void DestroyMgdException(BelretecMgdException* self)
 	{
-		for (int i = 0; i < 16; i += 4) DestroyString((ATL.CString*)((nint)p0 + i));
+		for (int i = 0; i < 16; i += 4) DestroyString((ATL.CString*)((nint)self + i));
 	}
 
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe BelretecMgdSqlCeException* ConstructMgdSqlCeException(BelretecMgdSqlCeException* p0, int* p1, ATL.CString* p2, ATL.CString* p3, ATL.CString* p4, ATL.CString* p5, int* p6)
+	internal static unsafe BelretecMgdSqlCeException* ConstructMgdSqlCeException(BelretecMgdSqlCeException* self, int* nativeError, ATL.CString* message, ATL.CString* typeName, ATL.CString* source, ATL.CString* stackTrace, int* hresult)
 	{
 		// A BelretecMgdException first, then @20 the native error.
-		ConstructMgdException((BelretecMgdException*)p0, p2, p3, p4, p5, p6);
-		*(int*)((nint)p0 + 20) = *p1;
-		return p0;
+		ConstructMgdException((BelretecMgdException*)self, message, typeName, source, stackTrace, hresult);
+		*(int*)((nint)self + 20) = *nativeError;
+		return self;
 	}
 
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe void DestroyMgdSqlCeException(BelretecMgdSqlCeException* p0)
+	internal static unsafe void DestroyMgdSqlCeException(BelretecMgdSqlCeException* self)
 	{
-		DestroyMgdException((BelretecMgdException*)p0);
+		DestroyMgdException((BelretecMgdException*)self);
 	}
 
 	[DllImport("oleaut32.dll", EntryPoint = "VariantClear", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
@@ -85,9 +85,9 @@ internal partial class Module1
 	internal static extern unsafe void VariantInit(tagVARIANT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	internal static void _com_issue_error(int p0)
+	internal static void _com_issue_error(int hr)
 	{
-		throw Marshal.GetExceptionForHR(p0);
+		throw Marshal.GetExceptionForHR(hr);
 	}
 
 	[DllImport("oleaut32.dll", EntryPoint = "VariantCopy", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
@@ -134,11 +134,11 @@ internal partial class Module1
 	internal static extern unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe HINSTANCE__* GetModuleInstance(ATL.CAtlBaseModule* p0, int p1)
+	internal static unsafe HINSTANCE__* GetModuleInstance(ATL.CAtlBaseModule* self, int index)
 	{
-		// Resource instance p1: the first is this library's own image, mapped on first use; there
-		// are no others.
-		if (p1 != 0) return null;
+		// Resource instance index: the first is this library's own image, mapped on first use;
+		// there are no others.
+		if (index != 0) return null;
 		if (moduleImage == 0) System.Threading.Interlocked.CompareExchange(ref moduleImage, MapImage(System.IO.File.ReadAllBytes(typeof(Module1).Assembly.Location)), 0);
 		return (HINSTANCE__*)moduleImage;
 	}
@@ -3594,12 +3594,12 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe int AddParameter(BelretecDbParameterCollectionImp* self, boost.DbParameterPtr* vtValue)
+	internal static unsafe int AddParameter(BelretecDbParameterCollectionImp* self, boost.DbParameterPtr* param)
 	{
 		try
 		{
 			// A null smart pointer becomes a null parameter and is passed to Add as is.
-			System.Data.Common.DbParameter parameter = ToDbParameter(vtValue);
+			System.Data.Common.DbParameter parameter = ToDbParameter(param);
 			return GetDbParameterCollection((DbParameterCollectionHandle*)((nint)self + 4)).Add(parameter);
 		}
 		catch (Exception ex)
