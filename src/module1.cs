@@ -1046,7 +1046,7 @@ internal partial class Module1
 		if (VariantVectorInside(self, _Val))
 		{
 			// Variant elements are 16 bytes, so the byte distance shifted right by 4 is the index.
-			uint index = (uint)(int)((nint)_Val - *(int*)self >> 4);
+			uint index = (uint)((nint)_Val - *(int*)self >> 4);
 			if (*(int*)((nint)self + 4) == *(int*)((nint)self + 8)) ReserveVariants(self, 1u);
 			// The new element is copy-constructed in the slot at last. Last only advances after
 			// that succeeds, so a failed copy leaves the size unchanged.
@@ -1085,7 +1085,7 @@ internal partial class Module1
 		if (DataRowPtrVectorInside(self, _Val))
 		{
 			// DataRowPtr elements are 8 bytes, hence the shift by 3 to get the index.
-			uint index = (uint)(int)((nint)_Val - *(int*)self >> 3);
+			uint index = (uint)((nint)_Val - *(int*)self >> 3);
 			if (*(int*)((nint)self + 4) == *(int*)((nint)self + 8)) ReserveDataRowPtrs(self, 1u);
 			AllocatorConstructDataRowPtr((std.DataRowPtrAllocator*)((nint)self + 12), (boost.DataRowPtr*)(*(int*)((nint)self + 4)), (boost.DataRowPtr*)((int)(index * 8u) + *(int*)self));
 			*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 8;
@@ -1119,7 +1119,7 @@ internal partial class Module1
 	{
 		// Inside means first <= _Ptr < last. The spare capacity between last and end holds no
 		// constructed elements, so a pointer into it counts as outside.
-		return (nuint)(nint)_Ptr < (uint)(*(int*)((nint)self + 4)) && (uint)(*(int*)self) <= (nuint)(nint)_Ptr;
+		return (nuint)_Ptr < (uint)(*(int*)((nint)self + 4)) && (uint)(*(int*)self) <= (nuint)_Ptr;
 	}
 
 	internal static unsafe void TidyVariantVector(std.VariantVector* self)
@@ -1146,7 +1146,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void DeallocateVariants(std.VariantAllocator* self, _variant_t* _Ptr, uint count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe void DestroyDataRowPtrRangeInVector(std.DataRowPtrVector* self, boost.DataRowPtr* _First, boost.DataRowPtr* _Last)
@@ -1157,7 +1157,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool DataRowPtrVectorInside(std.DataRowPtrVector* self, boost.DataRowPtr* _Ptr)
 	{
-		return (nuint)(nint)_Ptr < (uint)(*(int*)((nint)self + 4)) && (uint)(*(int*)self) <= (nuint)(nint)_Ptr;
+		return (nuint)_Ptr < (uint)(*(int*)((nint)self + 4)) && (uint)(*(int*)self) <= (nuint)_Ptr;
 	}
 
 	internal static unsafe void TidyDataRowPtrVector(std.DataRowPtrVector* self)
@@ -1175,7 +1175,7 @@ internal partial class Module1
 
 	internal static unsafe void DeallocateDataRowPtrs(std.DataRowPtrAllocator* self, boost.DataRowPtr* _Ptr, uint count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe uint GrowVariantVectorTo(std.VariantVector* self, uint _Count)
@@ -1223,7 +1223,7 @@ internal partial class Module1
 	internal static unsafe void DestroyVariants(_variant_t* _First, _variant_t* _Last, std.VariantAllocator* _Al)
 	{
 		_variant_t* current = _First;
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
@@ -1231,7 +1231,7 @@ internal partial class Module1
 				// is freed separately by the caller.
 				VariantClear((tagVARIANT*)current);
 				current = (_variant_t*)((nint)current + 16);
-			} while ((nint)current != (nint)_Last);
+			} while (current != _Last);
 		}
 	}
 
@@ -1243,7 +1243,7 @@ internal partial class Module1
 	internal static unsafe void DestroyDataRowPtrs(boost.DataRowPtr* _First, boost.DataRowPtr* _Last, std.DataRowPtrAllocator* _Al)
 	{
 		boost.DataRowPtr* current = _First;
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
@@ -1251,7 +1251,7 @@ internal partial class Module1
 				// caller.
 				DestroyDataRowPtr(current);
 				current = (boost.DataRowPtr*)((nint)current + 8);
-			} while ((nint)current != (nint)_Last);
+			} while (current != _Last);
 		}
 	}
 
@@ -1268,7 +1268,7 @@ internal partial class Module1
 		{
 			// This placement delete does nothing, so the failure path never frees _Ptr. The
 			// storage stays with the vector.
-			if (!constructed) delete((void*)_Ptr, (void*)_Ptr);
+			if (!constructed) delete(_Ptr, _Ptr);
 		}
 	}
 
@@ -1282,7 +1282,7 @@ internal partial class Module1
 		}
 		finally
 		{
-			if (!constructed) delete((void*)_Ptr, (void*)_Ptr);
+			if (!constructed) delete(_Ptr, _Ptr);
 		}
 	}
 
@@ -1310,7 +1310,7 @@ internal partial class Module1
 
 	internal static unsafe boost.DataRowPtr* CopyDataRowPtrs(boost.DataRowPtr* _First, boost.DataRowPtr* _Last, boost.DataRowPtr* _Dest, std._Nonscalar_ptr_iterator_tag tag)
 	{
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
@@ -1319,7 +1319,7 @@ internal partial class Module1
 				AssignDataRowPtr(_Dest, _First);
 				_Dest = (boost.DataRowPtr*)((nint)_Dest + 8);
 				_First = (boost.DataRowPtr*)((nint)_First + 8);
-			} while ((nint)_First != (nint)_Last);
+			} while (_First != _Last);
 		}
 		return _Dest;
 	}
@@ -1969,21 +1969,21 @@ internal partial class Module1
 		}
 		finally
 		{
-			if (!constructed) delete((void*)_Ptr, (void*)_Ptr);
+			if (!constructed) delete(_Ptr, _Ptr);
 		}
 	}
 
 	internal static unsafe void DestroyStrings(ATL.CString* _First, ATL.CString* _Last, std.StringAllocator* _Al)
 	{
 		ATL.CString* current = _First;
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
 				DestroyString(current);
 				// CString elements are a single 4-byte pointer.
 				current = (ATL.CString*)((nint)current + 4);
-			} while ((nint)current != (nint)_Last);
+			} while (current != _Last);
 		}
 	}
 
@@ -3051,7 +3051,7 @@ internal partial class Module1
 		// and the source is re-addressed afterwards.
 		if (DataTablePtrVectorInside(self, _Val))
 		{
-			uint index = (uint)(int)((nint)_Val - *(int*)self >> 3);
+			uint index = (uint)((nint)_Val - *(int*)self >> 3);
 			if (*(int*)((nint)self + 4) == *(int*)((nint)self + 8)) ReserveDataTablePtrs(self, 1u);
 			AllocatorConstructDataTablePtr((std.DataTablePtrAllocator*)((nint)self + 12), (boost.DataTablePtr*)(*(int*)((nint)self + 4)), (boost.DataTablePtr*)((int)(index * 8u) + *(int*)self));
 			*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 8;
@@ -3075,7 +3075,7 @@ internal partial class Module1
 		// and the source is re-addressed afterwards.
 		if (DataParameterPtrVectorInside(self, _Val))
 		{
-			uint index = (uint)(int)((nint)_Val - *(int*)self >> 3);
+			uint index = (uint)((nint)_Val - *(int*)self >> 3);
 			if (*(int*)((nint)self + 4) == *(int*)((nint)self + 8)) ReserveDataParameterPtrs(self, 1u);
 			AllocatorConstructDataParameterPtr((std.DataParameterPtrAllocator*)((nint)self + 12), (boost.DataParameterPtr*)(*(int*)((nint)self + 4)), (boost.DataParameterPtr*)((int)(index * 8u) + *(int*)self));
 			*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 8;
@@ -3101,7 +3101,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool DataTablePtrVectorInside(std.DataTablePtrVector* self, boost.DataTablePtr* _Ptr)
 	{
-		return (nuint)(nint)_Ptr < (uint)(*(int*)((nint)self + 4)) && (uint)(*(int*)self) <= (nuint)(nint)_Ptr;
+		return (nuint)_Ptr < (uint)(*(int*)((nint)self + 4)) && (uint)(*(int*)self) <= (nuint)_Ptr;
 	}
 
 	/// <summary>
@@ -3123,7 +3123,7 @@ internal partial class Module1
 
 	internal static unsafe void DeallocateDataTablePtrs(std.DataTablePtrAllocator* self, boost.DataTablePtr* _Ptr, uint count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe void DestroyDataParameterPtrRangeInVector(std.DataParameterPtrVector* self, boost.DataParameterPtr* _First, boost.DataParameterPtr* _Last)
@@ -3134,7 +3134,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool DataParameterPtrVectorInside(std.DataParameterPtrVector* self, boost.DataParameterPtr* _Ptr)
 	{
-		return (nuint)(nint)_Ptr < (uint)(*(int*)((nint)self + 4)) && (uint)(*(int*)self) <= (nuint)(nint)_Ptr;
+		return (nuint)_Ptr < (uint)(*(int*)((nint)self + 4)) && (uint)(*(int*)self) <= (nuint)_Ptr;
 	}
 
 	/// <summary>
@@ -3156,7 +3156,7 @@ internal partial class Module1
 
 	internal static unsafe void DeallocateDataParameterPtrs(std.DataParameterPtrAllocator* self, boost.DataParameterPtr* _Ptr, uint count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe uint GrowDataTablePtrVectorTo(std.DataTablePtrVector* self, uint _Count)
@@ -3202,7 +3202,7 @@ internal partial class Module1
 	internal static unsafe void DestroyDataTablePtrs(boost.DataTablePtr* _First, boost.DataTablePtr* _Last, std.DataTablePtrAllocator* _Al)
 	{
 		boost.DataTablePtr* current = _First;
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
@@ -3210,20 +3210,20 @@ internal partial class Module1
 				// caller.
 				DestroyDataTablePtr(current);
 				current = (boost.DataTablePtr*)((nint)current + 8);
-			} while ((nint)current != (nint)_Last);
+			} while (current != _Last);
 		}
 	}
 
 	internal static unsafe void DestroyDataParameterPtrs(boost.DataParameterPtr* _First, boost.DataParameterPtr* _Last, std.DataParameterPtrAllocator* _Al)
 	{
 		boost.DataParameterPtr* current = _First;
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
 				DestroyDataParameterPtr(current);
 				current = (boost.DataParameterPtr*)((nint)current + 8);
-			} while ((nint)current != (nint)_Last);
+			} while (current != _Last);
 		}
 	}
 
@@ -3240,7 +3240,7 @@ internal partial class Module1
 		}
 		finally
 		{
-			if (!constructed) delete((void*)_Ptr, (void*)_Ptr);
+			if (!constructed) delete(_Ptr, _Ptr);
 		}
 	}
 
@@ -3254,7 +3254,7 @@ internal partial class Module1
 		}
 		finally
 		{
-			if (!constructed) delete((void*)_Ptr, (void*)_Ptr);
+			if (!constructed) delete(_Ptr, _Ptr);
 		}
 	}
 
@@ -3654,8 +3654,7 @@ internal partial class Module1
 		try
 		{
 			System.Data.Common.DbParameter parameter = ToDbParameter(param);
-			// The cast to object selects IndexOf(object) rather than IndexOf(string).
-			return GetDbParameterCollection((DbParameterCollectionHandle*)((nint)self + 4)).IndexOf((object)parameter);
+			return GetDbParameterCollection((DbParameterCollectionHandle*)((nint)self + 4)).IndexOf(parameter);
 		}
 		catch (Exception ex)
 		{
@@ -4002,8 +4001,7 @@ internal partial class Module1
 				// the count.
 				long remaining = result - fieldOffset;
 				long count = remaining < length ? remaining : length;
-				IntPtr destination = (IntPtr)(void*)((nint)buffer + bufferoffset);
-				Marshal.Copy((byte[])GetDbParameter((DbParameterHandle*)self).Value, (int)fieldOffset, destination, (int)count);
+				Marshal.Copy((byte[])GetDbParameter((DbParameterHandle*)self).Value, (int)fieldOffset, (IntPtr)(buffer + bufferoffset), (int)count);
 				result = count;
 			}
 		}
@@ -4088,8 +4086,7 @@ internal partial class Module1
 			// The new array is exactly length bytes, and Marshal.Copy then fills it from source, startIndex
 			// bytes in.
 			GetDbParameter((DbParameterHandle*)self).Value = new byte[length];
-			IntPtr sourcePointer = (IntPtr)(void*)source;
-			Marshal.Copy(sourcePointer + startIndex, (byte[])GetDbParameter((DbParameterHandle*)self).Value, 0, length);
+			Marshal.Copy((IntPtr)(source + startIndex), (byte[])GetDbParameter((DbParameterHandle*)self).Value, 0, length);
 		}
 		catch (Exception ex)
 		{
@@ -4165,8 +4162,7 @@ internal partial class Module1
 			{
 				long remaining = result - fieldOffset;
 				long count = remaining < length ? remaining : length;
-				IntPtr destination = (IntPtr)(void*)((nint)buffer + bufferoffset);
-				Marshal.Copy((byte[])GetDbParameter((DbParameterHandle*)self).Value, (int)fieldOffset, destination, (int)count);
+				Marshal.Copy((byte[])GetDbParameter((DbParameterHandle*)self).Value, (int)fieldOffset, (IntPtr)(buffer + bufferoffset), (int)count);
 				result = count;
 			}
 		}
@@ -4194,8 +4190,7 @@ internal partial class Module1
 		try
 		{
 			GetDbParameter((DbParameterHandle*)self).Value = new byte[length];
-			IntPtr sourcePointer = (IntPtr)(void*)source;
-			Marshal.Copy(sourcePointer + startIndex, (byte[])GetDbParameter((DbParameterHandle*)self).Value, 0, length);
+			Marshal.Copy((IntPtr)(source + startIndex), (byte[])GetDbParameter((DbParameterHandle*)self).Value, 0, length);
 		}
 		catch (Exception ex)
 		{
@@ -4526,8 +4521,7 @@ internal partial class Module1
 			{
 				long remaining = result - fieldOffset;
 				long count = remaining < length ? remaining : length;
-				IntPtr destination = (IntPtr)(void*)((nint)buffer + bufferoffset);
-				Marshal.Copy((byte[])GetMgdObjectValue((MgdObjectHandle*)((nint)self + 4)), (int)fieldOffset, destination, (int)count);
+				Marshal.Copy((byte[])GetMgdObjectValue((MgdObjectHandle*)((nint)self + 4)), (int)fieldOffset, (IntPtr)(buffer + bufferoffset), (int)count);
 				result = count;
 			}
 		}
@@ -4674,8 +4668,7 @@ internal partial class Module1
 			// The old value is replaced by a fresh array of length bytes before copying, and the
 			// array is fetched back through the same handle.
 			SetMgdObjectValue(handle, new byte[length]);
-			IntPtr sourcePointer = (IntPtr)(void*)source;
-			Marshal.Copy(sourcePointer + startIndex, (byte[])GetMgdObjectValue(handle), 0, length);
+			Marshal.Copy((IntPtr)(source + startIndex), (byte[])GetMgdObjectValue(handle), 0, length);
 		}
 		catch (Exception ex)
 		{
@@ -5051,7 +5044,6 @@ internal partial class Module1
 
 	internal static unsafe object VARIANT2Object(_variant_t* vt)
 	{
-		IntPtr pointer = new IntPtr((void*)vt);
 		// The variant is read in place, and the caller keeps ownership of the native variant.
 		// Mono gives null for VT_NULL, VT_CY, VT_DATE, VT_DECIMAL, VT_INT and VT_UINT, so these are
 		// converted here as .NET Framework does. vt sits at +0 and the value at +8; a DECIMAL fills
@@ -5071,7 +5063,7 @@ internal partial class Module1
 			case 23:
 				return *(uint*)((nint)vt + 8);
 		}
-		return Marshal.GetObjectForNativeVariant(pointer);
+		return Marshal.GetObjectForNativeVariant((IntPtr)vt);
 	}
 
 	internal static unsafe Guid GUID2Guid(_GUID* g)
@@ -5514,8 +5506,7 @@ internal partial class Module1
 			{
 				long remaining = result - fieldOffset;
 				long count = remaining < length ? remaining : length;
-				IntPtr destination = (IntPtr)(void*)((nint)buffer + bufferoffset);
-				Marshal.Copy((byte[])GetSqlCeParameter((SqlCeParameterHandle*)self).Value, (int)fieldOffset, destination, (int)count);
+				Marshal.Copy((byte[])GetSqlCeParameter((SqlCeParameterHandle*)self).Value, (int)fieldOffset, (IntPtr)(buffer + bufferoffset), (int)count);
 				result = count;
 			}
 		}
@@ -5596,8 +5587,7 @@ internal partial class Module1
 		try
 		{
 			GetSqlCeParameter((SqlCeParameterHandle*)self).Value = new byte[length];
-			IntPtr sourcePointer = (IntPtr)(void*)source;
-			Marshal.Copy(sourcePointer + startIndex, (byte[])GetSqlCeParameter((SqlCeParameterHandle*)self).Value, 0, length);
+			Marshal.Copy((IntPtr)(source + startIndex), (byte[])GetSqlCeParameter((SqlCeParameterHandle*)self).Value, 0, length);
 		}
 		catch (Exception ex)
 		{

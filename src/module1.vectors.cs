@@ -87,56 +87,56 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe _variant_t* UninitializedCopyVariants(_variant_t* _First, _variant_t* _Last, _variant_t* _Dest, std.VariantAllocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag tag)
 	{
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
 				ConstructVariantAt(_Al, _Dest, _First);
 				_Dest = (_variant_t*)((nint)_Dest + 16);
 				_First = (_variant_t*)((nint)_First + 16);
-			} while ((nint)_First != (nint)_Last);
+			} while (_First != _Last);
 		}
 		return _Dest;
 	}
 
 	internal static unsafe boost.DataRowPtr* UninitializedCopyDataRowPtrs(boost.DataRowPtr* _First, boost.DataRowPtr* _Last, boost.DataRowPtr* _Dest, std.DataRowPtrAllocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag tag)
 	{
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
 				ConstructDataRowPtrAt(_Al, _Dest, _First);
 				_Dest = (boost.DataRowPtr*)((nint)_Dest + 8);
 				_First = (boost.DataRowPtr*)((nint)_First + 8);
-			} while ((nint)_First != (nint)_Last);
+			} while (_First != _Last);
 		}
 		return _Dest;
 	}
 
 	internal static unsafe boost.DataTablePtr* UninitializedCopyDataTablePtrs(boost.DataTablePtr* _First, boost.DataTablePtr* _Last, boost.DataTablePtr* _Dest, std.DataTablePtrAllocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag tag)
 	{
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
 				ConstructDataTablePtrAt(_Al, _Dest, _First);
 				_Dest = (boost.DataTablePtr*)((nint)_Dest + 8);
 				_First = (boost.DataTablePtr*)((nint)_First + 8);
-			} while ((nint)_First != (nint)_Last);
+			} while (_First != _Last);
 		}
 		return _Dest;
 	}
 
 	internal static unsafe boost.DataParameterPtr* UninitializedCopyDataParameterPtrs(boost.DataParameterPtr* _First, boost.DataParameterPtr* _Last, boost.DataParameterPtr* _Dest, std.DataParameterPtrAllocator* _Al, int _Unused, std._Nonscalar_ptr_iterator_tag tag)
 	{
-		if ((nint)_First != (nint)_Last)
+		if (_First != _Last)
 		{
 			do
 			{
 				ConstructDataParameterPtrAt(_Al, _Dest, _First);
 				_Dest = (boost.DataParameterPtr*)((nint)_Dest + 8);
 				_First = (boost.DataParameterPtr*)((nint)_First + 8);
-			} while ((nint)_First != (nint)_Last);
+			} while (_First != _Last);
 		}
 		return _Dest;
 	}
