@@ -1373,8 +1373,7 @@ internal partial class Module1
 	{
 		// The root stores a GCHandle as a 32-bit int. Turning a zero value back into a GCHandle
 		// throws InvalidOperationException, so a root is unusable after DestroyGcRoot.
-		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
-		return handle.Target;
+		return ((GCHandle)new IntPtr(*(int*)self)).Target;
 	}
 
 	[SecurityCritical]
@@ -3389,8 +3388,7 @@ internal partial class Module1
 		try
 		{
 			// Returned as an OLE Automation date double, the form a native DATE uses.
-			DateTime value = GetDbDataReader((DbDataReaderHandle*)((nint)self + 4)).GetDateTime(*ordinal);
-			return value.ToOADate();
+			return GetDbDataReader((DbDataReaderHandle*)((nint)self + 4)).GetDateTime(*ordinal).ToOADate();
 		}
 		catch (Exception ex)
 		{
@@ -4680,8 +4678,7 @@ internal partial class Module1
 	{
 		try
 		{
-			decimal value = DECIMAL2Decimal(val);
-			SetMgdObjectValue((MgdObjectHandle*)((nint)self + 4), value);
+			SetMgdObjectValue((MgdObjectHandle*)((nint)self + 4), DECIMAL2Decimal(val));
 		}
 		catch (Exception ex)
 		{
@@ -4717,8 +4714,7 @@ internal partial class Module1
 	{
 		try
 		{
-			Guid value = GUID2Guid(val);
-			SetMgdObjectValue((MgdObjectHandle*)((nint)self + 4), value);
+			SetMgdObjectValue((MgdObjectHandle*)((nint)self + 4), GUID2Guid(val));
 		}
 		catch (Exception ex)
 		{
@@ -4880,10 +4876,9 @@ internal partial class Module1
 	internal static unsafe void Compact(BelretecSqlCeEngineImp* self)
 	{
 		// The no-argument form passes a null connection string to Compact.
-		string connectionString = null;
 		try
 		{
-			GetSqlCeEngine((SqlCeEngineHandle*)((nint)self + 4)).Compact(connectionString);
+			GetSqlCeEngine((SqlCeEngineHandle*)((nint)self + 4)).Compact((string)null);
 		}
 		catch (Exception ex)
 		{
@@ -5130,7 +5125,7 @@ internal partial class Module1
 		// The image starts with a 16-bit character count, followed by that many UTF-16 characters.
 		// Exactly that many are copied, and no terminator is looked for.
 		int length = *(ushort*)image;
-		CopyWideChars(GetStringBuffer((ATL.CSimpleString*)self, length), length, (char*)((nint)image + 2), *(ushort*)image);
+		CopyWideChars(GetStringBuffer((ATL.CSimpleString*)self, length), length, (char*)((nint)image + 2), length);
 		// The length is set explicitly rather than measured, because the copied text brings no
 		// terminating zero of its own.
 		ReleaseStringBufferSetLength((ATL.CSimpleString*)self, length);
