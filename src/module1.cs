@@ -5012,7 +5012,7 @@ internal partial class Module1
 	{
 		// The string constructor takes an int length, so counts above int.MaxValue are refused
 		// before the cast would turn them negative.
-		if (_count > 2147483647u)
+		if (_count > int.MaxValue)
 		{
 			throw new ArgumentOutOfRangeException("Size of string exceeds INT_MAX.");
 		}
@@ -5043,19 +5043,19 @@ internal partial class Module1
 		// Mono gives null for VT_NULL, VT_CY, VT_DATE, VT_DECIMAL, VT_INT and VT_UINT, so these are
 		// converted here as .NET Framework does. vt sits at +0 and the value at +8; a DECIMAL fills
 		// the whole variant.
-		switch (*(ushort*)vt)
+		switch ((VarEnum)(*(ushort*)vt))
 		{
-			case 1:
+			case VarEnum.VT_NULL:
 				return DBNull.Value;
-			case 6:
+			case VarEnum.VT_CY:
 				return decimal.FromOACurrency(*(long*)((nint)vt + 8));
-			case 7:
+			case VarEnum.VT_DATE:
 				return DateTime.FromOADate(*(double*)((nint)vt + 8));
-			case 14:
+			case VarEnum.VT_DECIMAL:
 				return DECIMAL2Decimal((tagDEC*)vt);
-			case 22:
+			case VarEnum.VT_INT:
 				return *(int*)((nint)vt + 8);
-			case 23:
+			case VarEnum.VT_UINT:
 				return *(uint*)((nint)vt + 8);
 		}
 		return Marshal.GetObjectForNativeVariant((IntPtr)vt);
