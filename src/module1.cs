@@ -215,8 +215,7 @@ internal partial class Module1
 	internal static unsafe boost.DataRowImpPtr* ConstructDataRowImpPtr(boost.DataRowImpPtr* self, boost.DataRowImpPtr* r, BelretecDataRowImp* p)
 	{
 		*(int*)self = (int)p;
-		// The count sits at +4 in both pointers, so only the second word is copied through the
-		// count.
+		// The shared count sits at +4 in both pointers; CopySharedCount copies it and adds a use.
 		CopySharedCount((boost.detail.shared_count*)((nint)self + 4), (boost.detail.shared_count*)((nint)r + 4));
 		return self;
 	}
@@ -256,7 +255,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// A pszSrc whose upper 16 bits are zero is a string resource ID and loads that string.
+	/// A non-null pszSrc whose upper 16 bits are zero is a string resource ID and loads that string.
 	/// Otherwise the source length is measured by StringLength, so a null pszSrc assigns an empty
 	/// string.
 	/// </summary>
@@ -5162,7 +5161,7 @@ internal partial class Module1
 	{
 		// Only 0 and 80 return without calling AtlThrowHResult. Code 12 uses the HRESULT that
 		// ThrowOutOfMemory uses. Codes 22 and 34 use the HRESULT that GetStringBuffer uses for a
-		// negative length. Any other code first calls AtlThrowHResult with a third value.
+		// negative length. Any other code calls AtlThrowHResult with a third value.
 		switch (nError)
 		{
 			case 0:

@@ -1,5 +1,5 @@
 // The native half's types, as the managed code sees them: opaque structs reached only through
-// pointers (the layouts are in ../shared/DESIGN.md), and enums that are only cast.
+// pointers, and enums that are only cast.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 

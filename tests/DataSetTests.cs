@@ -3,7 +3,7 @@ using System.Data;
 using System.IO;
 using Xunit;
 
-// DataSet, DataTable and DataRow from the native side (issue 4).
+// DataSet, DataTable and DataRow from the native side.
 public unsafe class DataSetTests
 {
 	static DataTable Table(string name, params int[] ids)

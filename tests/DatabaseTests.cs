@@ -4,7 +4,7 @@ using System.Data.Common;
 using Mono.Data.Sqlite;
 using Xunit;
 
-// Connections, commands, readers, adapters, builders, parameters and transactions on SQLite (issue 5).
+// Connections, commands, readers, adapters, builders, parameters and transactions on SQLite.
 public unsafe class DatabaseTests
 {
 	static SqliteConnection Open(string sql)
@@ -166,7 +166,7 @@ public unsafe class DatabaseTests
 	}
 
 	[Fact]
-	public void ConnectionJobsAndTheProvidersMissingChangeDatabase()
+	public void ConnectionOpensAndClosesAndTheProvidersMissingChangeDatabaseRaises()
 	{
 		var connection = new SqliteConnection();
 		boost.DbConnectionImpPtr* pointer = Module1.MakeDbConnectionImpPtr(Native.New<boost.DbConnectionImpPtr>(8), connection);

@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Text;
 using Xunit;
 
-// Plug-in calls, XSLT and HTML to PDF through DotNetUtils, and the assembly resolver (issue 8).
+// Plug-in calls, XSLT and HTML to PDF through DotNetUtils, and the assembly resolver.
 public unsafe class DotNetUtilsTests
 {
 	static readonly string PluginFile = typeof(Plugin).Assembly.Location;

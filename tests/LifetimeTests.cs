@@ -2,7 +2,7 @@ using System.Data;
 using Mono.Data.Sqlite;
 using Xunit;
 
-// Native wrappers of managed objects and their lifetime (issue 3).
+// Native wrappers of managed objects and their lifetime.
 public unsafe class LifetimeTests
 {
 	[Fact]

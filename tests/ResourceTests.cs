@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using Xunit;
 
-// CString string resources from a module's string table (issue 9).
+// CString string resources from a module's string table.
 public unsafe class ResourceTests
 {
 	const ushort English = 0x409;

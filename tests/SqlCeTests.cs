@@ -6,7 +6,7 @@ using System.IO;
 using Mono.Data.Sqlite;
 using Xunit;
 
-// SQL Server Compact's engine and parameters, on the SQLite stand-in (issue 6).
+// SQL Server Compact's engine and parameters, on the SQLite stand-in.
 public unsafe class SqlCeTests
 {
 	static BelretecSqlCeEngineImp* Engine(string file)

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// CStrings and vectors as the native program uses them (issue 2).
+// CStrings and vectors as the native program uses them.
 public unsafe class StringVectorTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Boxed values, enumerators and errors as the native side sees them (issue 7).
+// Boxed values, enumerators and errors as the native side sees them.
 public unsafe class ValueTests
 {
 	static BelretecMgdObjectImp* Boxed(object value, out boost.ObjectPtr* pointer)
