@@ -7,10 +7,9 @@ namespace c
         static Assembly Myhandler(object sender, System.ResolveEventArgs e)
         {
             string path= System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            string dllpath;
             int commaIndex = e.Name.IndexOf(",");
             var name = commaIndex < 0 ? e.Name : e.Name.Substring(0, commaIndex);
-            dllpath = System.IO.Path.Combine(path,$"{name}.dll");
+            string dllpath = System.IO.Path.Combine(path,$"{name}.dll");
             if (!System.IO.File.Exists(dllpath))
             {
                 
